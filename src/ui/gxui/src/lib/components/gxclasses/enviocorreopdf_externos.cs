@@ -302,7 +302,7 @@ namespace GeneXus.Programs {
 
       protected void EVT9B2( )
       {
-         if ( ( StringUtil.StrCmp(context.GetRequestMethod( ), "POST") == 0 ) && ! ( String.IsNullOrEmpty(StringUtil.RTrim( context.wjLoc)) && ( context.nUserReturn != 1 ) ) && ! wbErr )
+         if ( ( StringUtil.StrCmp(context.GetRequestMethod( ), "POST") == 0 ) && String.IsNullOrEmpty(StringUtil.RTrim( context.wjLoc)) && ( context.nUserReturn != 1 ) && ! wbErr )
          {
             sEvt = cgiGet( "_EventName");
             EvtGridId = cgiGet( "_EventGridId");
@@ -810,5 +810,87 @@ namespace GeneXus.Programs {
       private msglist BackMsgLst ;
       private msglist LclMsgLst ;
    }
+
+   public class enviocorreopdf_externos__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+          new ForEachCursor(def[0])
+         ,new ForEachCursor(def[1])
+       };
+    }
+
+    private static CursorDef[] def;
+    private void cursorDefinitions( )
+    {
+       if ( def == null )
+       {
+          Object[] prmH009B2;
+          prmH009B2 = new Object[] {
+          new Object[] {"@AV8EmpresaId",System.Data.SqlDbType.Decimal,18,0} ,
+          new Object[] {"@AV10FEFechaAlta",System.Data.SqlDbType.DateTime,8,0} ,
+          new Object[] {"@AV9FECabId",System.Data.SqlDbType.Decimal,15,0}
+          };
+          Object[] prmH009B3;
+          prmH009B3 = new Object[] {
+          new Object[] {"@AV7eFacRUTEmisorDocNro",System.Data.SqlDbType.VarChar,20,0}
+          };
+          def= new CursorDef[] {
+              new CursorDef("H009B2", "SELECT [FECabId], [FEFechaAlta], [EmpresaId], [FEHash], [SobreEEId], [FEIDDocFchEmis], [FEIDDocNro], [FEIDDocSerie], [FEEMIRznSoc] FROM [FECab] WITH (NOLOCK) WHERE [EmpresaId] = @AV8EmpresaId and [FEFechaAlta] = @AV10FEFechaAlta and [FECabId] = @AV9FECabId ORDER BY [EmpresaId], [FEFechaAlta], [FECabId] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmH009B2,1, 0 ,false,true )
+             ,new CursorDef("H009B3", "SELECT [eFacRUTEmisorDocNro], [eFacRUTEmisorMail] FROM [eFacRUTEmisor] WITH (NOLOCK) WHERE [eFacRUTEmisorDocNro] = @AV7eFacRUTEmisorDocNro ORDER BY [eFacRUTEmisorDocNro] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmH009B3,1, 0 ,false,true )
+          };
+       }
+    }
+
+    public void getResults( int cursor ,
+                            IFieldGetter rslt ,
+                            Object[] buf )
+    {
+       switch ( cursor )
+       {
+             case 0 :
+                ((long[]) buf[0])[0] = rslt.getLong(1);
+                ((DateTime[]) buf[1])[0] = rslt.getGXDate(2);
+                ((long[]) buf[2])[0] = rslt.getLong(3);
+                ((string[]) buf[3])[0] = rslt.getVarchar(4);
+                ((bool[]) buf[4])[0] = rslt.wasNull(4);
+                ((long[]) buf[5])[0] = rslt.getLong(5);
+                ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                ((DateTime[]) buf[7])[0] = rslt.getGXDate(6);
+                ((bool[]) buf[8])[0] = rslt.wasNull(6);
+                ((int[]) buf[9])[0] = rslt.getInt(7);
+                ((bool[]) buf[10])[0] = rslt.wasNull(7);
+                ((string[]) buf[11])[0] = rslt.getVarchar(8);
+                ((bool[]) buf[12])[0] = rslt.wasNull(8);
+                ((string[]) buf[13])[0] = rslt.getVarchar(9);
+                ((bool[]) buf[14])[0] = rslt.wasNull(9);
+                return;
+             case 1 :
+                ((string[]) buf[0])[0] = rslt.getVarchar(1);
+                ((string[]) buf[1])[0] = rslt.getVarchar(2);
+                return;
+       }
+    }
+
+    public void setParameters( int cursor ,
+                               IFieldSetter stmt ,
+                               Object[] parms )
+    {
+       switch ( cursor )
+       {
+             case 0 :
+                stmt.SetParameter(1, (long)parms[0]);
+                stmt.SetParameter(2, (DateTime)parms[1]);
+                stmt.SetParameter(3, (long)parms[2]);
+                return;
+             case 1 :
+                stmt.SetParameter(1, (string)parms[0]);
+                return;
+       }
+    }
+
+ }
 
 }
