@@ -64,6 +64,14 @@ namespace GeneXus.Mail
          client.Connect(Host, Port, Secure != 1 ? SecureSocketOptions.None : Port == 465 ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.StartTls);
       }
 
+      /* An address that doesn't parse, the empty one among them, fails the send. */
+      static MailboxAddress mailbox( GXMailRecipient recipient )
+      {
+         MailboxAddress address = MailboxAddress.Parse(recipient.Address);
+         address.Name = recipient.Name;
+         return address;
+      }
+
       public void Login( )
       {
          run(() =>
@@ -79,9 +87,9 @@ namespace GeneXus.Mail
          run(() =>
          {
             MimeMessage mail = new MimeMessage();
-            mail.From.Add(new MailboxAddress(msg.From.Name, msg.From.Address));
+            mail.From.Add(mailbox(msg.From));
             foreach ( GXMailRecipient to in msg.To )
-               mail.To.Add(new MailboxAddress(to.Name, to.Address));
+               mail.To.Add(mailbox(to));
             mail.Subject = msg.Subject;
             BodyBuilder body = new BodyBuilder { HtmlBody = msg.HTMLText };
             foreach ( string file in msg.Attachments )

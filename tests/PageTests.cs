@@ -1,0 +1,61 @@
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Xunit;
+
+/* Through enviocorreopdf_externos.aspx as ASP.NET serves it. */
+[Collection("servers")]
+public class PageTests
+{
+   readonly Servers servers;
+   readonly string page;
+
+   public PageTests( Servers servers )
+   {
+      this.servers = servers;
+      page = servers.Url + "?901,20260307,71,219999990019";
+   }
+
+   string Confirmar( string to )
+   {
+      var form = new NameValueCollection { { "_EventName", "EENTER." }, { "vTOMODIF", to }, { "vEMPRESAID", "901" },
+         { "vFEFECHAALTA", "07/03/2026" }, { "vFECABID", "71" }, { "vEFACRUTEMISORDOCNRO", "219999990019" } };
+      return Encoding.UTF8.GetString(new WebClient().UploadValues(page, form));
+   }
+
+   [Fact]
+   public void Open_FillsTheFieldWithTheRutsMail( )
+   {
+      string html = new WebClient().DownloadString(page);
+      Assert.Contains("Ingrese correo Electronico para enviar el PDF:", html);
+      Assert.Contains("name=\"vTOMODIF\" value=\"registrado@test.example\"", html);
+   }
+
+   [Fact]
+   public void Confirmar_MailsThePdfAndTheEnvelopeToTheTypedAddress( )
+   {
+      string html = Confirmar("tipeado@test.example");
+      Assert.Contains("<div id=\"gxErrorViewer\" class=\"ErrorViewer\" style=\"color:#6495ED;\"></div>", html);
+      var mail = Assert.Single(servers.Received("tipeado@test.example"));
+      Assert.StartsWith("Envio de Factura electronica de la empresa :Emisora Uruguaya SA.    A    1234 de fecha: 06/03/2026", mail.Subject);
+      Assert.Equal(new[] { "fact-71.pdf", "sobre-5.xml" }, mail.Attachments.Select(a => a.ContentDisposition.FileName));
+      string pdf = Path.Combine(servers.Folder, "recibido.pdf");
+      using ( var file = File.Create(pdf) )
+         ((MimeKit.MimePart)mail.Attachments.First()).Content.DecodeTo(file);
+      var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+      Assert.Contains("Emisora Uruguaya SA", pdftotext.StandardOutput.ReadToEnd());
+      Assert.Contains("sobre 5", ((MimeKit.TextPart)mail.Attachments.Last()).Text);
+   }
+
+   [Fact]
+   public void Confirmar_ShowsTheSendErrorForAnEmptyAddress( )
+   {
+      int before = servers.Received(null).Length;
+      string html = Confirmar("");
+      Assert.Matches("<div id=\"gxErrorViewer\"[^>]*><div>[^<]+</div></div>", html);
+      Assert.Equal(before, servers.Received(null).Length);
+   }
+}
