@@ -55,7 +55,7 @@ namespace GeneXus.Application
    /* With no HTTP request (a console program, a test) it writes no output. */
    public class GxContext : IGxContext
    {
-      internal readonly HttpContext http = HttpContext.Current;
+      readonly HttpContext http = HttpContext.Current;
       internal readonly Dictionary<string, IGxDataStore> dataStores = new Dictionary<string, IGxDataStore>();
       string theme = "";
 

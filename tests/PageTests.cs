@@ -11,31 +11,28 @@ using Xunit;
 public class PageTests
 {
    readonly Servers servers;
-   readonly string page;
 
-   public PageTests( Servers servers )
-   {
-      this.servers = servers;
-      page = servers.Url + "?901,20260307,71,219999990019";
-   }
+   public PageTests( Servers servers ) { this.servers = servers; }
 
-   string Confirmar( string to )
+   string Page( int feCabId ) { return servers.Url + "?901,20260307," + feCabId + ",219999990019"; }
+
+   string Confirmar( string to, int feCabId = 71 )
    {
       var form = new NameValueCollection { { "_EventName", "EENTER." }, { "vTOMODIF", to }, { "vEMPRESAID", "901" },
-         { "vFEFECHAALTA", "07/03/2026" }, { "vFECABID", "71" }, { "vEFACRUTEMISORDOCNRO", "219999990019" } };
-      return Encoding.UTF8.GetString(new WebClient().UploadValues(page, form));
+         { "vFEFECHAALTA", "07/03/2026" }, { "vFECABID", "" + feCabId }, { "vEFACRUTEMISORDOCNRO", "219999990019" } };
+      return Encoding.UTF8.GetString(new WebClient().UploadValues(Page(feCabId), form));
    }
 
    [Fact]
    public void Open_FillsTheFieldWithTheRutsMail( )
    {
-      string html = new WebClient().DownloadString(page);
+      string html = new WebClient().DownloadString(Page(71));
       Assert.Contains("Ingrese correo Electronico para enviar el PDF:", html);
       Assert.Contains("name=\"vTOMODIF\" value=\"registrado@test.example\"", html);
    }
 
    [Fact]
-   public void Confirmar_MailsThePdfAndTheEnvelopeToTheTypedAddress( )
+   public void Confirmar_MailsThePdfAndTheEnvelopeWhenItHasOneToTheTypedAddress( )
    {
       string html = Confirmar("tipeado@test.example");
       Assert.Contains("<div id=\"gxErrorViewer\" class=\"ErrorViewer\" style=\"color:#6495ED;\"></div>", html);
@@ -48,6 +45,9 @@ public class PageTests
       var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", pdf + " -") { UseShellExecute = false, RedirectStandardOutput = true });
       Assert.Contains("Emisora Uruguaya SA", pdftotext.StandardOutput.ReadToEnd());
       Assert.Contains("sobre 5", ((MimeKit.TextPart)mail.Attachments.Last()).Text);
+
+      Confirmar("sinsobre@test.example", 72);
+      Assert.Equal(new[] { "fact-72.pdf" }, Assert.Single(servers.Received("sinsobre@test.example")).Attachments.Select(a => a.ContentDisposition.FileName));
    }
 
    [Fact]

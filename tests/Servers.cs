@@ -40,6 +40,7 @@ public class Servers : IDisposable
          INSERT OR REPLACE INTO Empresa VALUES (902, 'Con Login', 'login@test.example', 'login@test.example', 'clave', '127.0.0.1', 0, {port}, 1);
          INSERT OR REPLACE INTO eFacRUTEmisor VALUES ('219999990019', 'registrado@test.example');
          INSERT OR REPLACE INTO FECab VALUES (901, '2026-03-07', 71, 'HASH71', 5, '2026-03-06', 1234, 'A', 'Emisora Uruguaya SA');
+         INSERT OR REPLACE INTO FECab VALUES (901, '2026-03-07', 72, 'HASH72', 0, '2026-03-07', 1235, 'A', 'Emisora Uruguaya SA');
          INSERT OR REPLACE INTO SobreEE VALUES (901, 5, '<EnvioCFE>sobre 5</EnvioCFE>');");
    }
 
