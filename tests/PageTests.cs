@@ -51,11 +51,12 @@ public class PageTests
    }
 
    [Fact]
-   public void Confirmar_ShowsTheSendErrorForAnEmptyAddress( )
+   public void Confirmar_ShowsTheSendErrorForAnEmptyOrInvalidAddress( )
    {
       int before = servers.Received(null).Length;
       string html = Confirmar("");
       Assert.Matches("<div id=\"gxErrorViewer\"[^>]*><div>[^<]+</div></div>", html);
+      Assert.Contains("<div>Destinatario no valido</div>", Confirmar("cliente@empresa"));
       Assert.Equal(before, servers.Received(null).Length);
    }
 }

@@ -239,6 +239,8 @@ namespace GeneXus.Programs {
 					AV10MailMensajeError = "Destinatario no valido";
 					AV11MailMensajeErrorBool = 1;
 					AV12mailMensajeProcesado = 0;
+					AV32error = true ;
+					AV33errorMsg = AV10MailMensajeError;
 				}
 			}
 			AV39MensSMTP.Logout();
@@ -262,10 +264,10 @@ namespace GeneXus.Programs {
 				A251EmpresaCorreoAutenticacion = P00872_A251EmpresaCorreoAutenticacion[0];
 				if ( AV48mailqueEnvia == 1 )
 				{
-					AV8EmpresaCorreo = "notificaciones@correo.example";
+					new prcgetparm(context ).execute(  "MAILNOTIFICACIONESUSUARIO", out  AV8EmpresaCorreo) ;
 					AV28EmpresaNomComercial = A172EmpresaNomComercial;
-					AV26EmpresaCorreoUsuario = "notificaciones@correo.example";
-					AV23EmpresaCorreoPassword = "<SMTP_PASSWORD>";
+					AV26EmpresaCorreoUsuario = AV8EmpresaCorreo;
+					new prcgetparm(context ).execute(  "MAILNOTIFICACIONESPASSWORD", out  AV23EmpresaCorreoPassword) ;
 					AV25EmpresaCorreoSMTP = "smtp.gmail.com";
 					AV24EmpresaCorreoSecure = 1;
 					AV9EmpresaCorreoPort = 587;
@@ -287,7 +289,10 @@ namespace GeneXus.Programs {
 				{
 					AV26EmpresaCorreoUsuario = AV49UsuarioCorreoLogin;
 				}
-				AV8EmpresaCorreo = A181EmpresaCorreoUsuario;
+				if ( AV48mailqueEnvia != 1 )
+				{
+					AV8EmpresaCorreo = A181EmpresaCorreoUsuario;
+				}
 				break;
 			}
 			pr_default.close(0);
